@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class sonsD : MonoBehaviour {
+	public float tempodoTD;
+	public float speed;
+	private float timeDestroy;
+	// Use this for initialization
+	void Start () {
+		timeDestroy = tempodoTD*Time.deltaTime;
+		Destroy(this.gameObject, timeDestroy);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

@@ -1,0 +1,100 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class disparaEspingarda : MonoBehaviour
+{
+    //se true cada disparo consome uma bala
+    public bool consomeBalas;
+
+    //energia do player
+    private VidaEner limiteEnergia;
+    public Slider energia;
+
+    //texto do placar de balas
+    public Text balasTexto;
+
+    //referencia das balas da espingarda
+    private VidaEner bala12;
+
+    //tempo da energia 
+    public float tEnergia;
+
+
+    //variavel magica muito legal de repulsao
+    public Object magiaRepulsao;
+    //variavel magica muito legal de busca
+    public Object magiaBusca;
+
+    //tempo entre os disparos 
+    public float relogio;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        balasTexto.text = "shotgun: " + VidaEner.balas12;
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        tEnergia += 1 * Time.deltaTime;
+
+        //relogio tambem
+        relogio += 1 * Time.deltaTime;
+
+        //reserva de balas com placar 
+        balasTexto.text = "shotgun: " + VidaEner.balas12;
+
+
+        //se a tecla F for precionada = tiro 
+        //se tiver balas na espingarda 
+        if (Input.GetKey(KeyCode.F) && relogio > 0.7f && VidaEner.balas12 > 0)
+        {
+
+            //cria o disparo
+            Instantiate(magiaRepulsao, transform.position, transform.rotation);
+
+            //munição disparada
+            if(consomeBalas)
+            {
+                VidaEner.balas12--;
+                balasTexto.text = "shotgun: " + VidaEner.balas12;
+            }
+
+            relogio = 0;
+        }
+
+
+        //se a tecla Q for pressionada para usar a magica de localizaçao 
+        //se a energia for maior que 12
+        if (Input.GetKey(KeyCode.Q) && relogio > 0.7f && energia.value > 12f)
+        {
+
+
+            //cria a magia de busca
+            Instantiate(magiaBusca, transform.position, transform.rotation);
+
+            //esse comando reseta o disparo 
+            relogio = 0;
+        }
+
+        //se o relogio for maior ou igual 
+        //ao valor 
+        if (relogio >= 0.8f)
+        {
+            //a energia recarrega no tempo variavel relogio
+            VidaEner.energia += 1;
+            //a variavel relogio recebe 0.7 
+            relogio = 0.7f;
+        }
+
+
+        //se tempo energia for >= 0.8f 
+        //ele volta para 0.7f 
+        if (tEnergia >= 0.8f)
+        {
+            tEnergia = 0.7f;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class transicaoArco : MonoBehaviour
+{
+    public GameObject arcoD;
+    public GameObject arcoC;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 localPos = transform.localPosition;
+
+        if (localPos.x < 0) {
+            arcoC.transform.localScale = new Vector3(0.01233532f, 0.01233532f, 0.01233532f);
+            arcoD.transform.localScale = new Vector3(0f, 0f, 0f);
+            Debug.Log(transform.localPosition.x);
+        }
+        if (transform.localPosition.x == 0)
+        {
+            arcoC.transform.localScale = new Vector3(0,0,0);
+            arcoD.transform.localScale = new Vector3(0.1614861f, 0.153006f, 0.749083f);
+            Debug.Log(transform.localPosition.x);
+        }
+    }
+}

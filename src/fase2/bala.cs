@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class bala : MonoBehaviour {
+
+	public float speed;
+	private float timeDestroy;
+	
+	// Use this for initialization
+	void Start () {
+		timeDestroy = 80.5f * Time.deltaTime;
+		Destroy(gameObject, timeDestroy);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.Translate(Vector3.down * speed * Time.deltaTime);
+	}
+	
+	void OnTriggerEnter (Collider other) {
+
+		if (other.name != "garra ") {
+			Debug.Log ("ferido por garra");
+			Destroy (gameObject, 0);
+		}
+	}
+	
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class magoRastreador : MonoBehaviour {
+
+	public static Vector3 rastPersonagem;
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		rastPersonagem = transform.position;
+	}
+}
