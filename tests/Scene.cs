@@ -31,11 +31,23 @@ public abstract class Scene
     protected static T Add<T>(string name, float x = 0, float y = 0, float z = 0) where T : Component, new() =>
         Go(name, x, y, z).AddComponent<T>();
 
+    protected static MonoBehaviour Add(System.Type script, string name, float x = 0, float y = 0, float z = 0) =>
+        (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(Go(name, x, y, z), null);
+
     protected static Slider Bar(float value)
     {
         var s = Add<Slider>("slider");
         s.value = value;
         return s;
+    }
+
+    // The hero's life and energy, shown on their sliders.
+    protected static VidaEner Stats()
+    {
+        var v = Add<VidaEner>("VidaEner");
+        v.sVida = Bar(100);
+        v.sEnergia = Bar(100);
+        return v;
     }
 
     // An original for Instantiate, out of the scene; its clones are counted once they start.
@@ -52,6 +64,24 @@ public abstract class Scene
     protected static void Play(float seconds, float step = 0.02f)
     {
         for (int i = 0; i < System.Math.Round(seconds / step); i++) Engine.Frame(step);
+    }
+
+    // An object of that name touches the target for a frame, then is gone.
+    protected static void Hit(GameObject target, string name, string tag = "Untagged")
+    {
+        var go = Go(name);
+        go.tag = tag;
+        go.transform.position = target.transform.position;
+        go.AddComponent<BoxCollider>();
+        Play(0.02f);
+        Object.Destroy(go);
+        Play(0.02f);
+    }
+
+    protected static void Tap(KeyCode key)
+    {
+        Hold(key, 0.02f);
+        Play(0.04f);
     }
 
     protected static void Hold(KeyCode key, float seconds)
