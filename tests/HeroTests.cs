@@ -89,6 +89,7 @@ public class HeroTests : Scene
 
     static GameObject Assassin(bool ps, VidaEner hud, out dynamic script)
     {
+        nPause.pauseLigado = 0;
         var hero = Go("PSFeitiço", 0, -0.5f, 0);
         script = ps ? hero.AddComponent<PSMovimento>() : hero.AddComponent<MovimPs>();
         script.vida = hud.sVida;
