@@ -15,17 +15,11 @@ namespace UnityEngine
             return new Vector3(Math.Abs(e.x), Math.Abs(e.y), Math.Abs(e.z));
         }
 
-        internal bool Overlaps(Collider other)
-        {
-            Vector3 d = transform.position - other.transform.position, e = Extents() + other.Extents();
-            return Math.Abs(d.x) < e.x && Math.Abs(d.y) < e.y && Math.Abs(d.z) < e.z;
-        }
+        internal bool Overlaps(Collider other) => Within(transform.position - other.transform.position, Extents() + other.Extents());
 
-        internal bool Holds(Vector3 point)
-        {
-            Vector3 d = point - transform.position, e = Extents();
-            return Math.Abs(d.x) < e.x && Math.Abs(d.y) < e.y && Math.Abs(d.z) < e.z;
-        }
+        internal bool Holds(Vector3 point) => Within(point - transform.position, Extents());
+
+        static bool Within(Vector3 d, Vector3 e) => Math.Abs(d.x) < e.x && Math.Abs(d.y) < e.y && Math.Abs(d.z) < e.z;
 
         // Where a ray from outside enters the bounds, if it does.
         internal bool Hit(Vector3 origin, Vector3 direction, out float distance)
@@ -71,8 +65,9 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = new RaycastHit { distance = float.MaxValue };
+            direction = direction.normalized;
             foreach (var c in Engine.Colliders())
-                if (!c.Holds(origin) && c.Hit(origin, direction.normalized, out float d) && d <= maxDistance && d < hitInfo.distance)
+                if (!c.Holds(origin) && c.Hit(origin, direction, out float d) && d <= maxDistance && d < hitInfo.distance)
                     hitInfo.distance = d;
             return hitInfo.distance <= maxDistance;
         }
