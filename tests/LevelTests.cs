@@ -110,9 +110,11 @@ public class LevelPartsTests : Scene
             button();
             Assert.Equal(level, Application.loadedLevelName);
         }
-        Time.timeScale = 0;
+        Add<nPause>("pause").pauseTela = Go("pauseTela");
+        Tap(KeyCode.P);
+        Assert.Equal((0f, 1), (Time.timeScale, nPause.pauseLigado));
         menu.restart();
-        Assert.Equal((1f, "inicial"), (Time.timeScale, Application.loadedLevelName));
+        Assert.Equal((1f, 0, "inicial"), (Time.timeScale, nPause.pauseLigado, Application.loadedLevelName));
         menu.quit();
         Assert.False(Application.isPlaying);
         var intro = Add<tEntrada>("entrada");

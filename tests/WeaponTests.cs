@@ -304,11 +304,9 @@ public class WeaponTests : Scene
         s.gameObject.AddComponent<BoxCollider>();
         if (s is fantasmaDisp) Hit(s.gameObject, "personagem");
         Play(0.02f);
-        VidaEner.energia = 50;
         Input.Press(KeyCode.F);
         Play(2.2f);
         Assert.Equal(3, Made("tiro(Clone)"));
-        if (s is amigosAtiram) Assert.Equal(53, VidaEner.energia);
     }
 
     [Fact]

@@ -24,12 +24,12 @@ public class amigosAtiram : MonoBehaviour
             Instantiate(amigo12tiro, transform.position, transform.rotation);
 
             relogio = 0f;
-            VidaEner.energia += 1;
         }
 
         if (relogio >= 0.8f)
         {
             //a energia recarrega no tempo variavel relogio
+            VidaEner.energia += 1;
             //a variavel relogio recebe 0.7 
             relogio = 0.7f;
         }

@@ -53,6 +53,7 @@ public class oMenu : MonoBehaviour {
 	public void restart()
 	{
 		Time.timeScale = 1;
+		nPause.pauseLigado = 0;
 		Application.LoadLevel ("inicial");
 	}
 }
