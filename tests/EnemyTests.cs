@@ -83,23 +83,21 @@ public class EnemyTests : Scene
         Assert.Equal(60, e.transform.position.z);
 
         e.cacando = true;
-        Hit(e.gameObject, "magiaSono(Clone)");
-        Play(0.1f);
-        Assert.False(agent.hasPath);
-        Play(8.5f);
-        Assert.False(agent.hasPath);
-        Play(0.5f);
-        Assert.True(agent.hasPath);
-        Assert.Equal(5, win.nInimigos);
+        StopsTheHunt("magiaSono(Clone)", 8.5f);
+        StopsTheHunt("repulsao (Clone)", 2.6f);
 
-        Hit(e.gameObject, "repulsao (Clone)");
-        Play(0.1f);
-        Assert.False(agent.hasPath);
-        Play(2.6f);
-        Assert.False(agent.hasPath);
-        Play(0.5f);
-        Assert.True(agent.hasPath);
-        Assert.Equal(5, win.nInimigos);
+        // The spell stops the hunt at once and for some time after, then the hunt goes on and no death is counted.
+        void StopsTheHunt(string spell, float stillStopped)
+        {
+            Hit(e.gameObject, spell);
+            Play(0.1f);
+            Assert.False(agent.hasPath);
+            Play(stillStopped);
+            Assert.False(agent.hasPath);
+            Play(0.5f);
+            Assert.True(agent.hasPath);
+            Assert.Equal(5, win.nInimigos);
+        }
     }
 
     static dynamic MonsterEnemy(Type type, float z, out NavMeshAgent agent, out Transform hero)
