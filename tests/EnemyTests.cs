@@ -132,7 +132,8 @@ public class EnemyTests : Scene
         Assert.Equal(20, agent.destination.z);
 
         win.nInimigos = 5;
-        Hit(e.gameObject, weapon);
+        // Two hits in one frame take the last life and one more.
+        for (int i = 0; i < 2; i++) Go(weapon, 0, 0, e.transform.position.z).AddComponent<BoxCollider>();
         Play(1.4f);
         Assert.Equal(4, win.nInimigos);
         Assert.False(e == null);
@@ -237,6 +238,9 @@ public class EnemyTests : Scene
         e.transform.position = new Vector3(0, 0, reach - 1);
         Play(0.1f);
         Assert.Equal(2f, (float)e.nAnima);
+        e.transform.position = new Vector3(0, 0, reach + 5);
+        Play(0.1f);
+        Assert.Equal(1f, (float)e.nAnima);
         if (type.GetField("disparaAtaque") == null) return;
         Assert.True(e.disparaAtaque.activeSelf);
         e.vida = 0;
@@ -325,6 +329,9 @@ public class EnemyTests : Scene
         Hit(zb.gameObject, "tiro12(Clone)");
         Hit(zb.gameObject, "tiro12(Clone)");
         Assert.True(zb.peleDanificado.activeSelf && !zb.pele.activeSelf && !zb.cabelo.activeSelf);
+        zb.sono = true;
+        Play(9.2f);
+        Assert.Equal(0, zb.GetComponent<NavMeshAgent>().baseOffset);
 
         zb.vida = 0;
         Play(0.1f);
@@ -371,7 +378,7 @@ public class EnemyTests : Scene
         var slime = Add<rastLesma>("lesma", 100, 0, 0);
         slime.liga = true;
         var foe = Add<rastInimigo>("inimigo", 0, 0, 50);
-        nZumbi.rasZ = new Vector3(1, 1, 1);
+        nZumbi.rasZ = new Vector3(1, 0, 1);
         var f = (amigo)Enemy(typeof(amigo), Go("alvo", 0, 0, 80).transform, 0, out var agent);
         f.cacando = true;
         f.vida = 100;
@@ -392,6 +399,7 @@ public class EnemyTests : Scene
         foe.transform.position = new Vector3(0, 0, 10);
         Play(0.04f);
         Assert.True(f.espingarda.activeSelf);
+        Assert.Equal(2, f.nAnima);
         nZumbi.rasZ = Vector3.zero;
         Play(0.04f);
         Assert.False(f.disparosDoA.activeSelf);

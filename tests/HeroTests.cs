@@ -30,6 +30,11 @@ public class HeroTests : Scene
         Assert.InRange(mage.transform.position.x, 1550, 2002);
         Assert.Equal(0, mage.transform.position.z, 2);
         Assert.Equal((100f, 100f, 8, 6), (VidaEner.vida, VidaEner.energia, VidaEner.balas12, VidaEner.balasRevolver));
+        // The walking speed is the same at any frame rate.
+        Input.Press(KeyCode.Mouse0);
+        Engine.Frame(0.01f);
+        Input.Release(KeyCode.Mouse0);
+        Assert.Equal(200, mage.GetComponent<Rigidbody>().velocity.x, 2);
 
         string[] weapons = { "danoOgro", "flecha (1)(Clone)", "danoIMachado", "danoLança", "danoEspada", "danoEspada (1)",
             "danoEspada (2)", "danoBastao", "danoTroll", "danoTroll (1)" };
@@ -115,6 +120,8 @@ public class HeroTests : Scene
         Play(0.5f);
         Assert.InRange(hero.transform.position.x, 20, 3222);
         Assert.Equal(90, hero.transform.eulerAngles.y, 2);
+        Engine.Frame(0.01f);
+        if (ps) Assert.Equal(200, hero.GetComponent<Rigidbody>().velocity.x, 2);
         nPause.pauseLigado = 1;
         float x = hero.transform.position.x;
         Play(0.2f);
@@ -198,6 +205,11 @@ public class HeroTests : Scene
     public void Hunter_changes_weapons_and_the_force_field_keeps_life()
     {
         var hero = Hunter<novoMovi>(out var h, out var life);
+        h.velociade = 100;
+        Input.Press(KeyCode.Mouse0);
+        Engine.Frame(0.01f);
+        Input.Release(KeyCode.Mouse0);
+        Assert.Equal(2, hero.GetComponent<Rigidbody>().velocity.z, 2);
         Play(0.04f);
         Assert.True(h.espada.activeSelf);
         Assert.Equal("sword:1", h.municao.text);
@@ -237,7 +249,12 @@ public class HeroTests : Scene
     [Fact]
     public void Hunter_model_cycles_its_weapons_with_A_and_wraps_after_4()
     {
-        Hunter<personagemMov>(out var h, out _);
+        var hero = Hunter<personagemMov>(out var h, out _);
+        h.velociade = 100;
+        Input.Press(KeyCode.Mouse0);
+        Engine.Frame(0.01f);
+        Input.Release(KeyCode.Mouse0);
+        Assert.Equal(2, hero.GetComponent<Rigidbody>().velocity.z, 2);
         Tap(KeyCode.A);
         Tap(KeyCode.A);
         Assert.True(h.besta.activeSelf);
@@ -329,6 +346,12 @@ public class HeroTests : Scene
 
         Hold(KeyCode.D, 0.5f);
         Assert.Equal(45, m.transform.eulerAngles.y, 1);
+        // Off the ground it keeps going the way it faces.
+        Input.Press(KeyCode.W);
+        Play(0.04f);
+        m.transform.position = new Vector3(0, 20, 0);
+        Play(0.2f);
+        Assert.Equal((1.41, 1.41), (System.Math.Round(m.transform.position.x, 2), System.Math.Round(m.transform.position.z, 2)));
     }
 
     // P5: the assassin's weapon switch.

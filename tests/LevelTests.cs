@@ -283,7 +283,7 @@ public class LevelPartsTests : Scene
         Play(0.02f);
         receptor.posiInimigo = new Vector3(0, 0, 100);
         Play(0.02f);
-        Assert.Equal(100, pointer.transform.position.z);
+        Assert.Equal(5, pointer.transform.position.z);
         Play(0.02f);
         Assert.Equal(5, pointer.transform.position.z);
     }

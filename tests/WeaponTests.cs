@@ -191,6 +191,8 @@ public class WeaponTests : Scene
         Play(0.04f);
         Assert.Equal((0f, 0f), (f.transform.localScale.x, f.transform.position.z));
         Assert.False(agent.hasPath);
+        Play(0.1f);
+        Assert.False(agent.hasPath);
 
         Input.Release(KeyCode.Q);
         Play(0.02f);
@@ -215,21 +217,21 @@ public class WeaponTests : Scene
     [InlineData(typeof(bala), 0, -10, 0, 80.5)]
     [InlineData(typeof(flecha), 0, -10, 0, 80.5)]
     [InlineData(typeof(bomba), 0, -10, 0, 180.5)]
-    [InlineData(typeof(capsula12), 0, 0, 1.8, 80.5)]
+    [InlineData(typeof(capsula12), 0, 0, 90, 80.5)]
     public void Projectile_moves_and_is_gone_after_its_time(Type type, float x, float y, float z, double frames)
     {
         dynamic p = Add(type, "projetil");
         if (type == typeof(capsula12)) p.gameObject.AddComponent<Rigidbody>();
         else p.speed = 10f;
         if (type == typeof(bomba)) p.fumaca = Prefab("fumaca");
-        Play(1);
+        Play(1, 0.01f);
         Vector3 at = p.transform.position;
         Assert.Equal((x, y, z), ((float)Math.Round(at.x, 2), (float)Math.Round(at.y, 2), (float)Math.Round(at.z, 2)));
         Play((float)(Math.Floor(frames) - 50) * 0.02f);
         Assert.False(p == null);
         Play(0.04f);
         Assert.True(p == null);
-        if (type == typeof(bomba)) Assert.InRange(Made("fumaca(Clone)"), 180, 182);
+        if (type == typeof(bomba)) Assert.InRange(Made("fumaca(Clone)"), 230, 232);
     }
 
     [Theory]
@@ -271,19 +273,19 @@ public class WeaponTests : Scene
         Assert.Equal(1, Made("gas(Clone)"));
     }
 
-    // W6: effects that expire after their time in frames.
+    // W6: effects that expire after their time.
     [Theory]
-    [InlineData(typeof(efeitoFogo), 80.5)]
+    [InlineData(typeof(efeitoFogo), 1.6)]
     [InlineData(typeof(destroiFaisca), 1.5)]
     [InlineData(typeof(destroiSom), 2)]
-    [InlineData(typeof(destroiGasL), 80.5)]
-    [InlineData(typeof(fumaca), 80.5)]
-    [InlineData(typeof(sonsD), 5)]
-    public void Effect_is_gone_after_its_time(Type type, double frames)
+    [InlineData(typeof(destroiGasL), 1.6)]
+    [InlineData(typeof(fumaca), 1.6)]
+    [InlineData(typeof(sonsD), 0.1)]
+    public void Effect_is_gone_after_its_time(Type type, float seconds)
     {
         var e = Add(type, "efeito");
         if (e is sonsD s) s.tempodoTD = 5;
-        Play((float)Math.Floor(frames) * 0.02f);
+        Play(seconds);
         Assert.False(e == null);
         Play(0.04f);
         Assert.True(e == null);
@@ -303,6 +305,7 @@ public class WeaponTests : Scene
         type.GetField(shot).SetValue(s, Prefab("tiro"));
         s.gameObject.AddComponent<BoxCollider>();
         if (s is fantasmaDisp) Hit(s.gameObject, "personagem");
+        if (s is atriraFlecha) Go("chao", 0, -10, 0).AddComponent<BoxCollider>();
         Play(0.02f);
         Input.Press(KeyCode.F);
         Play(2.2f);
@@ -330,5 +333,16 @@ public class WeaponTests : Scene
         Go("Terrain", 0, 100, 0).AddComponent<BoxCollider>();
         Play(1.5f);
         Assert.Equal(3, Made("flecha(Clone)"));
+
+        // The ghost fires while the hero is in its trigger, whatever else comes in, and stops when the hero leaves.
+        var hero = Go("personagem", 50, 0, 0);
+        hero.AddComponent<BoxCollider>();
+        Play(0.02f);
+        Hit(ghost.gameObject, "inimigo");
+        Play(1.5f);
+        Assert.Equal(3, Made("ataqueFantasma(Clone)"));
+        hero.transform.position = new Vector3(500, 0, 0);
+        Play(1.5f);
+        Assert.Equal(3, Made("ataqueFantasma(Clone)"));
     }
 }

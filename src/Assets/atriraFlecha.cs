@@ -43,6 +43,10 @@ public class atriraFlecha : MonoBehaviour
         {
             distancia = hit.distance;
         }
+        else
+        {
+            distancia = 60f;
+        }
     }
 
     void OnTriggerEnter(Collider other)

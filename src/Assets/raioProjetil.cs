@@ -10,7 +10,7 @@ public class raioProjetil : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        timeDestroy = 80.5f * Time.deltaTime;
+        timeDestroy = 80.5f * Time.fixedDeltaTime;
         Destroy(gameObject, timeDestroy);
     }
 

@@ -71,7 +71,7 @@ public class troll : MonoBehaviour
                 win.nInimigos--;
                 morreUmavez = 1;
             }
-            relogDestroi += 1 * Time.deltaTime;
+            if (vida < 1) relogDestroi += 1 * Time.deltaTime;
             if (relogDestroi > 3 && vida < 1)
             {
                 Debug.Log("destruiu");

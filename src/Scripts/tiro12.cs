@@ -6,7 +6,7 @@ public class tiro12 : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f * Time.deltaTime;
+		timeDestroy = 80.5f * Time.fixedDeltaTime;
 		Destroy (gameObject, timeDestroy);
 		
 	}

@@ -22,7 +22,7 @@ public class cachorro : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f * Time.deltaTime;
+		timeDestroy = 80.5f * Time.fixedDeltaTime;
 		rb = GetComponent<Rigidbody> ();
 		anim = GetComponent<Animator> ();
 		motor = GetComponent <UnityEngine.AI.NavMeshAgent>();
@@ -32,7 +32,7 @@ public class cachorro : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if (vida == 0) {
+		if (vida <= 0) {
 			nAnima = 3;
 		}
 		
@@ -48,7 +48,7 @@ public class cachorro : MonoBehaviour {
 		
 		if(nAnima == 0) {
 			anim.SetBool ("correndo", false);
-			anim.SetBool ("ataque ", false);
+			anim.SetBool ("ataque", false);
 			anim.SetBool ("morto", false);
 		}
 		

@@ -24,7 +24,7 @@ public class criatura : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f * Time.deltaTime;
+		timeDestroy = 80.5f * Time.fixedDeltaTime;
 		rb = GetComponent<Rigidbody> ();
 		anim = GetComponent<Animator> ();
 		motor = GetComponent <UnityEngine.AI.NavMeshAgent>();

@@ -20,7 +20,7 @@ public class fantasma : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f * Time.deltaTime;
+		timeDestroy = 80.5f * Time.fixedDeltaTime;
 		anim = GetComponent<Animator> ();
 		motor = GetComponent <UnityEngine.AI.NavMeshAgent>();
 		

@@ -31,6 +31,10 @@ public class fantasmaDisp : MonoBehaviour {
 		if (other.name == "personagem")
 			
 		{dispara = true;}
-		else{dispara = false;}
+	}
+
+	void OnTriggerExit (Collider other) {
+		if (other.name == "personagem")
+		{dispara = false;}
 	}
 }

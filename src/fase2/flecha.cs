@@ -7,7 +7,7 @@ public class flecha : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f * Time.deltaTime;
+		timeDestroy = 80.5f * Time.fixedDeltaTime;
 		Destroy(gameObject, timeDestroy);
 	}
 	

@@ -24,7 +24,7 @@ public class gVampira : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f * Time.deltaTime;
+		timeDestroy = 80.5f * Time.fixedDeltaTime;
 		rb = GetComponent<Rigidbody> ();
 		anim = GetComponent<Animator> ();
 		motor = GetComponent <UnityEngine.AI.NavMeshAgent>();
@@ -34,7 +34,7 @@ public class gVampira : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if (vida == 0) {
+		if (vida <= 0) {
 			nAnima = 3;
 		}
 		

@@ -69,7 +69,7 @@ public class raioR : MonoBehaviour {
 		}
 
 		if (localZ >= 70) {
-			raio.SetPosition (7, new Vector3 (-1f*ocilacao, 0, 70));
+			raio.SetPosition (7, new Vector3 (1f*ocilacao, 0, 70));
 		} else {
 			raio.SetPosition (7, new Vector3 (0, 0, 0));
 		}

@@ -8,7 +8,7 @@ public class Iflecha : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f * Time.deltaTime;
+		timeDestroy = 80.5f * Time.fixedDeltaTime;
 		Destroy(gameObject, timeDestroy);
 	}
 

@@ -197,7 +197,7 @@ public class PSMovimento : MonoBehaviour
                 transform.localEulerAngles = new Vector3(transform.rotation.eulerAngles.x, rot, transform.rotation.eulerAngles.z);
 
                 //isso aqui faz o assa andar
-                rb.velocity = transform.forward * velociade * Time.deltaTime;
+                rb.velocity = transform.forward * velociade * Time.fixedDeltaTime;
         }
 
         //parte para fazer o player parar de andar se o botao do mouse

@@ -153,7 +153,7 @@ public class amigo : MonoBehaviour
             }
 
 
-            relogDestroi += 1 * Time.deltaTime;
+            if (vida < 1) relogDestroi += 1 * Time.deltaTime;
 
             if (relogDestroi > 3 && vida < 1)
             {
@@ -298,7 +298,7 @@ public class amigo : MonoBehaviour
             if (distanciaInim < 16.04984)
             {
                 espingarda.SetActive(true);
-                nAnima = 1;
+                nAnima = 2;
             }
 
         }
@@ -317,7 +317,7 @@ public class amigo : MonoBehaviour
             ultimoZVivo = false;
         }
 
-        if (nZumbi.rasZ.x != 0 && nZumbi.rasZ.y != 0 && nZumbi.rasZ.z != 0)
+        if (nZumbi.rasZ.x != 0 || nZumbi.rasZ.y != 0 || nZumbi.rasZ.z != 0)
         {
             ultimoZVivo = true;
         }

@@ -17,8 +17,8 @@ public class nSeta : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        //distancia da seta e do personagem
-        distanciaPeI = Vector3.Distance(transform.position, magoRastreador.rastPersonagem);
+        //distancia da posicao recebida e do personagem
+        distanciaPeI = Vector3.Distance(receptor.posiInimigo, magoRastreador.rastPersonagem);
 
         //a seta vai para a posicao recebida pelo receptor
         transform.position = new Vector3(receptor.posiInimigo.x, receptor.posiInimigo.y,receptor.posiInimigo.z);

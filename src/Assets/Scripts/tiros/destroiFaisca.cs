@@ -7,7 +7,7 @@ public class destroiFaisca : MonoBehaviour
     private float timeDestroy;
     void Start()
     {
-        timeDestroy = 1.5f * Time.deltaTime;
+        timeDestroy = 1.5f;
         Destroy(gameObject, timeDestroy);
     }
 

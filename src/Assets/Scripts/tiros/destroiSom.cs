@@ -6,7 +6,7 @@ public class destroiSom : MonoBehaviour
     private float timeDestroy;
     void Start()
     {
-        timeDestroy = 2f * Time.deltaTime;
+        timeDestroy = 2f;
         Destroy(gameObject, timeDestroy);
     }
 

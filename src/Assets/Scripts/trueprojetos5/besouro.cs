@@ -63,7 +63,7 @@ public class besouro : MonoBehaviour
                 morreUmavez = 1;
 
             }
-            relogDestroi = relogDestroi + 1 * Time.deltaTime;
+            if (vida < 1) relogDestroi = relogDestroi + 1 * Time.deltaTime;
 
 
             if (relogDestroi > 3 && vida < 1)

@@ -78,7 +78,7 @@ public class multila : MonoBehaviour
                 morreUmavez = 1;
                 
             }
-            relogDestroi = relogDestroi + 1 * Time.deltaTime;
+            if (vida < 1) relogDestroi = relogDestroi + 1 * Time.deltaTime;
            
 
             if (relogDestroi > 3 && vida<1)
@@ -127,7 +127,7 @@ public class multila : MonoBehaviour
         if (cacando == true && nAnima != 3)
         {
             motor.SetDestination(Player.position);
-            if(distanciaPeI<16.04984f)
+            if(distanciaPeI>16.04984f)
             {
                 nAnima = 1;
             }

@@ -57,7 +57,7 @@ public class lesma : MonoBehaviour {
 			if(morreUmavez != 1 && vida < 1){
 				morreUmavez = 1;
 			}
-			relogDestroi += 1 * Time.deltaTime;
+			if (vida < 1) relogDestroi += 1 * Time.deltaTime;
 			if(relogDestroi > 3 
 				&& vida < 1){
 
@@ -107,7 +107,7 @@ public class lesma : MonoBehaviour {
 		distanciaPeI = Vector3.Distance (transform.position, magoRastreador.rastPersonagem);
 		if (cacando == true && nAnima != 3) {
 			motor.SetDestination (Player.position);
-			if(distanciaPeI < 16.04984){
+			if(distanciaPeI > 16.04984){
 				nAnima = 1;
 				Debug.Log ("rato ");
 			}

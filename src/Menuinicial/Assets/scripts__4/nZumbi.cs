@@ -75,7 +75,7 @@ public class nZumbi : MonoBehaviour {
 			anim.SetBool ("andando", false);
 			anim.SetBool ("atacando", false);
 			anim.SetBool ("morto", true);
-			motor.baseOffset -= 3*Time.deltaTime;
+			if (vida < 1) motor.baseOffset -= 3*Time.deltaTime;
 			if(morreUmavez != 1 && vida < 1){
 				if(ativaCond == true){
 					win.nInimigos--;

@@ -77,9 +77,9 @@ public class movimento : MonoBehaviour {
 
 		moveDirection.y -= gravity * Time.deltaTime;
 
-		moveDirection = transform.TransformDirection(moveDirection);
+		Vector3 moveMundo = transform.TransformDirection(moveDirection);
 
-		controller.Move(moveDirection * Time.deltaTime);
+		controller.Move(moveMundo * Time.deltaTime);
 
 	
 		if(Input.GetKey (KeyCode.F)){

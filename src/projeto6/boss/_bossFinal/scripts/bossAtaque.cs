@@ -8,7 +8,7 @@ public class bossAtaque : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        timeDestroy = 80.5f* Time.deltaTime;
+        timeDestroy = 80.5f* Time.fixedDeltaTime;
         Destroy(this.gameObject, timeDestroy);
         
     }

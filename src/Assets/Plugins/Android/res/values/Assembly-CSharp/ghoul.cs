@@ -18,7 +18,7 @@ public class ghoul : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f*Time.deltaTime;
+		timeDestroy = 80.5f*Time.fixedDeltaTime;
 		rb = GetComponent<Rigidbody>();
 		anim = GetComponent<Animator>();
 		motor = GetComponent<UnityEngine.AI.NavMeshAgent>();
@@ -26,7 +26,7 @@ public class ghoul : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (vida == 0)
+		if (vida <= 0)
 		{
 			nAnima = 3;
 		}

@@ -214,7 +214,7 @@ public class novoMovi : MonoBehaviour {
 			rot = Input.mousePosition.x;
 			transform.localEulerAngles = new Vector3 ( transform.rotation.eulerAngles.x, 
 			                                          rot , transform.rotation.eulerAngles.z);
-			rb.velocity = transform.forward*velociade*Time.deltaTime;}
+			rb.velocity = transform.forward*velociade*Time.fixedDeltaTime;}
 		else
 		{
 			rb.velocity = Vector3.zero;

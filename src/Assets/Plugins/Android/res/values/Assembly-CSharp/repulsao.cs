@@ -6,7 +6,7 @@ public class repulsao : MonoBehaviour {
 	private float timeDestroy;
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f*Time.deltaTime;
+		timeDestroy = 80.5f*Time.fixedDeltaTime;
 		Destroy(this.gameObject, timeDestroy);
 	}
 	

@@ -6,7 +6,7 @@ public class sonsD : MonoBehaviour {
 	private float timeDestroy;
 	// Use this for initialization
 	void Start () {
-		timeDestroy = tempodoTD*Time.deltaTime;
+		timeDestroy = tempodoTD*Time.fixedDeltaTime;
 		Destroy(this.gameObject, timeDestroy);
 	}
 	

@@ -18,7 +18,7 @@ public class zumbi : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		timeDestroy = 80.5f*Time.deltaTime;
+		timeDestroy = 80.5f*Time.fixedDeltaTime;
 		rb = GetComponent<Rigidbody>();
 		anim = GetComponent<Animator>();
 		motor = GetComponent<UnityEngine.AI.NavMeshAgent>();

@@ -1,18 +1,20 @@
 using UnityEngine;
 using UnityEngine.AI;
 
-public class ogro : MonoBehaviour
+public class irampusComArco : MonoBehaviour
 {
     public float relogDestroi;
     win win;
     int morreUmavez;
+    public GameObject disparaFlecha;
+    float tempoDF;
 
     public bool sono;
     public float reloSono;
-    magoRastreador rastreia;
-    float distanciaPeI;
     public bool repuslsao;
     public float reloRepuslsao;
+    magoRastreador rastreia;
+    float distanciaPeI;
     public bool cacando;
     public Transform Player = null;
     NavMeshAgent motor;
@@ -34,7 +36,6 @@ public class ogro : MonoBehaviour
 
         if (nAnima == 0)
         {
-            anim.SetBool("mudar", false);
             anim.SetBool("andando", false);
             anim.SetBool("atacando", false);
             anim.SetBool("morto", false);
@@ -44,7 +45,7 @@ public class ogro : MonoBehaviour
         {
             anim.SetBool("mudar", false);
             anim.SetBool("andando", true);
-            anim.SetBool("atacando", false);
+            anim.SetBool("atacando ", false);
             anim.SetBool("morto", false);
         }
 
@@ -52,8 +53,18 @@ public class ogro : MonoBehaviour
         {
             anim.SetBool("mudar", false);
             anim.SetBool("andando", false);
-            anim.SetBool("atacando", true);
+            anim.SetBool("atacando ", true);
             anim.SetBool("morto", false);
+            tempoDF += 1 * Time.deltaTime;
+            if (tempoDF > 1)
+            {
+                disparaFlecha.SetActive(true);
+            }
+        }
+        else
+        {
+            tempoDF = 0;
+            disparaFlecha.SetActive(false);
         }
 
         if (nAnima == 3)
@@ -61,6 +72,7 @@ public class ogro : MonoBehaviour
             anim.SetBool("mudar", false);
             anim.SetBool("andando", false);
             anim.SetBool("atacando", false);
+            anim.SetBool("atacando ", false);
             anim.SetBool("morto", true);
 
             //Contar os inimigos que morreram para a cheagar a vitoria.
@@ -69,12 +81,16 @@ public class ogro : MonoBehaviour
                 win.nInimigos--;
                 morreUmavez = 1;
             }
-            relogDestroi += 1 * Time.deltaTime;
+            if (vida < 1) relogDestroi += 1 * Time.deltaTime;
             if (relogDestroi > 3 && vida < 1)
             {
                 Debug.Log("destruiu");
                 Destroy(gameObject);
             }
+        }
+        if (vida <= 0)
+        {
+            nAnima = 3;
         }
         if (repuslsao)
         {
@@ -84,14 +100,9 @@ public class ogro : MonoBehaviour
             {
                 repuslsao = false;
                 reloRepuslsao = 0;
-                nAnima = 1;
+                nAnima = 0;
             }
         }
-        if (vida <= 0)
-        {
-            nAnima = 3;
-        }
-
         if (sono)
         {
             reloSono += 1 * Time.deltaTime;
@@ -105,15 +116,23 @@ public class ogro : MonoBehaviour
 
         }
         distanciaPeI = Vector3.Distance(transform.position, magoRastreador.rastPersonagem);
-        //Goblin andando em direção ao personagem.
-        if (cacando && nAnima != 3)
+        //Irampus andando em direção ao personagem.
+        if (cacando && nAnima != 3 && !repuslsao)
         {
 
             motor.SetDestination(Player.position);
-            if (distanciaPeI > 16.04984)
+            if (distanciaPeI > 36.04984)
+            {
                 nAnima = 1;
-            if (distanciaPeI < 16.04984)
+                motor.speed = 30;
+            }
+
+            if (distanciaPeI < 36.04984)
+            {
                 nAnima = 2;
+                motor.speed = 1;
+            }
+
         }
         else
             motor.ResetPath();
@@ -124,7 +143,7 @@ public class ogro : MonoBehaviour
         //projetil do mago.
         if (other.name == "raioProjetil(Clone)")
         {
-            vida -= 2;
+            vida -= 9;
         }
         if (other.name == "repulsao (Clone)")
         {
@@ -132,11 +151,14 @@ public class ogro : MonoBehaviour
         }
         if (other.name == "bolaFogo(Clone)")
         {
-            vida-= 1;
+            vida -= 2;
         }
         if (other.name == "magiaSono(Clone)")
         {
+            
             sono = true;
+            Debug.Log("magiaSono");
         }
+
     }
 }

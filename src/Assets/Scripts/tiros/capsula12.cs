@@ -17,10 +17,10 @@ public class capsula12 : MonoBehaviour
 
         //comando que da velicidade para a 
         //capsula da epingarda
-        rb.velocity = transform.forward * 90 * Time.deltaTime;
+        rb.velocity = transform.forward * 90;
 
         //aqui e calculado o tempo para o comando destroy
-        timeDestroy = 80.5f * Time.deltaTime;
+        timeDestroy = 80.5f * Time.fixedDeltaTime;
         Destroy(gameObject, timeDestroy);
     }
 

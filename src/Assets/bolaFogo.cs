@@ -12,7 +12,7 @@ public class bolaFogo : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        timeDestroy = 80.5f * Time.deltaTime;
+        timeDestroy = 80.5f * Time.fixedDeltaTime;
         Destroy(gameObject, timeDestroy);
     }
 

@@ -1,16 +1,16 @@
 using UnityEngine;
 using UnityEngine.AI;
 
-public class Irampus : MonoBehaviour
+public class goComLanca : MonoBehaviour
 {
+
+    
     public float relogDestroi;
     win win;
     int morreUmavez;
-
+    
     public bool sono;
     public float reloSono;
-    magoRastreador rastreia;
-    float distanciaPeI;
     public bool repuslsao;
     public float reloRepuslsao;
     public bool cacando;
@@ -26,40 +26,32 @@ public class Irampus : MonoBehaviour
     {
         anim = GetComponent<Animator>();
         motor = GetComponent<NavMeshAgent>();
+        nAnima = 1;
+
     }
 
     // Update is called once per frame
     void Update()
     {
 
-        if (nAnima == 0) {
-            anim.SetBool("andando",false);
+        if (nAnima == 0)
+        {
+            anim.SetBool("andando", false);
             anim.SetBool("atacando", false);
             anim.SetBool("morto", false);
         }
 
         if (nAnima == 1)
         {
-            anim.SetBool("mudar", false);
             anim.SetBool("andando", true);
-            anim.SetBool("atacando ", false);
+            anim.SetBool("atacando", false);
             anim.SetBool("morto", false);
         }
 
         if (nAnima == 2)
         {
-            anim.SetBool("mudar", false);
-            anim.SetBool("andando", false);
-            anim.SetBool("atacando ", true);
-            anim.SetBool("morto", false);
-        }
-
-        if (nAnima == 3)
-        {
-            anim.SetBool("mudar", false);
             anim.SetBool("andando", false);
             anim.SetBool("atacando", false);
-            anim.SetBool("atacando ", false);
             anim.SetBool("morto", true);
 
             //Contar os inimigos que morreram para a cheagar a vitoria.
@@ -68,7 +60,7 @@ public class Irampus : MonoBehaviour
                 win.nInimigos--;
                 morreUmavez = 1;
             }
-            relogDestroi += 1 * Time.deltaTime;
+            if (vida < 1) relogDestroi += 1 * Time.deltaTime;
             if (relogDestroi > 3 && vida < 1)
             {
                 Debug.Log("destruiu");
@@ -77,48 +69,38 @@ public class Irampus : MonoBehaviour
         }
         if (vida <= 0)
         {
-            nAnima = 3;
+            nAnima = 2;
+            motor.ResetPath();
         }
         if (repuslsao)
         {
             reloRepuslsao += 1 * Time.deltaTime;
-            nAnima = 3;
+            nAnima = 2;
             if (reloRepuslsao > 3)
             {
                 repuslsao = false;
                 reloRepuslsao = 0;
-                nAnima = 0;
+                nAnima = 1;
             }
         }
         if (sono)
         {
             reloSono += 1 * Time.deltaTime;
-            nAnima = 3;
+            nAnima = 2;
             if (reloSono > 9)
             {
                 sono = false;
                 reloSono = 0;
                 nAnima = 1;
             }
-          
+
         }
-        distanciaPeI = Vector3.Distance(transform.position, magoRastreador.rastPersonagem);
-        //Irampus andando em direção ao personagem.
-        if (cacando && nAnima != 3 && !repuslsao)
+        //Goblin andando em direção ao personagem.
+        if (cacando && nAnima != 2)
         {
             
             motor.SetDestination(Player.position);
-            if (distanciaPeI > 16.04984)
-            {
-                nAnima = 1;
-                motor.speed = 30;
-            }
-                
-            if (distanciaPeI < 16.04984) {
-                nAnima = 2;
-                motor.speed = 1;
-            }
-               
+
         }
         else
             motor.ResetPath();
@@ -137,7 +119,7 @@ public class Irampus : MonoBehaviour
         }
         if (other.name == "bolaFogo(Clone)")
         {
-            vida-= 2;
+            vida -= 2;
         }
         if (other.name == "magiaSono(Clone)")
         {

@@ -62,7 +62,10 @@ public class itens : MonoBehaviour
     void OnTriggerExit(Collider other)
     {
         //desativa o botao
-        liga = false;
+        if (other.name == "segueMause")
+        {
+            liga = false;
+        }
     }
 
 }

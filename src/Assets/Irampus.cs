@@ -1,14 +1,12 @@
 using UnityEngine;
 using UnityEngine.AI;
 
-public class goblin : MonoBehaviour
+public class Irampus : MonoBehaviour
 {
-
-    
     public float relogDestroi;
     win win;
     int morreUmavez;
-    
+
     public bool sono;
     public float reloSono;
     magoRastreador rastreia;
@@ -35,7 +33,6 @@ public class goblin : MonoBehaviour
     {
 
         if (nAnima == 0) {
-            anim.SetBool("mudar", false);
             anim.SetBool("andando",false);
             anim.SetBool("atacando", false);
             anim.SetBool("morto", false);
@@ -45,7 +42,7 @@ public class goblin : MonoBehaviour
         {
             anim.SetBool("mudar", false);
             anim.SetBool("andando", true);
-            anim.SetBool("atacando", false);
+            anim.SetBool("atacando ", false);
             anim.SetBool("morto", false);
         }
 
@@ -53,7 +50,7 @@ public class goblin : MonoBehaviour
         {
             anim.SetBool("mudar", false);
             anim.SetBool("andando", false);
-            anim.SetBool("atacando", true);
+            anim.SetBool("atacando ", true);
             anim.SetBool("morto", false);
         }
 
@@ -62,6 +59,7 @@ public class goblin : MonoBehaviour
             anim.SetBool("mudar", false);
             anim.SetBool("andando", false);
             anim.SetBool("atacando", false);
+            anim.SetBool("atacando ", false);
             anim.SetBool("morto", true);
 
             //Contar os inimigos que morreram para a cheagar a vitoria.
@@ -70,12 +68,16 @@ public class goblin : MonoBehaviour
                 win.nInimigos--;
                 morreUmavez = 1;
             }
-            relogDestroi += 1 * Time.deltaTime;
+            if (vida < 1) relogDestroi += 1 * Time.deltaTime;
             if (relogDestroi > 3 && vida < 1)
             {
                 Debug.Log("destruiu");
                 Destroy(gameObject);
             }
+        }
+        if (vida <= 0)
+        {
+            nAnima = 3;
         }
         if (repuslsao)
         {
@@ -85,7 +87,7 @@ public class goblin : MonoBehaviour
             {
                 repuslsao = false;
                 reloRepuslsao = 0;
-                nAnima = 1;
+                nAnima = 0;
             }
         }
         if (sono)
@@ -98,22 +100,25 @@ public class goblin : MonoBehaviour
                 reloSono = 0;
                 nAnima = 1;
             }
-
-        }
-        if (vida <= 0)
-        {
-            nAnima = 3;
+          
         }
         distanciaPeI = Vector3.Distance(transform.position, magoRastreador.rastPersonagem);
-        //Goblin andando em direção ao personagem.
-        if (cacando && nAnima != 3)
+        //Irampus andando em direção ao personagem.
+        if (cacando && nAnima != 3 && !repuslsao)
         {
             
             motor.SetDestination(Player.position);
             if (distanciaPeI > 16.04984)
+            {
                 nAnima = 1;
-            if (distanciaPeI < 16.04984)
+                motor.speed = 30;
+            }
+                
+            if (distanciaPeI < 16.04984) {
                 nAnima = 2;
+                motor.speed = 1;
+            }
+               
         }
         else
             motor.ResetPath();
@@ -124,7 +129,6 @@ public class goblin : MonoBehaviour
         //projetil do mago.
         if (other.name == "raioProjetil(Clone)")
         {
-            Debug.Log("raio");
             vida -= 9;
         }
         if (other.name == "repulsao (Clone)")

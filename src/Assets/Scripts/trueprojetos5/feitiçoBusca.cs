@@ -42,7 +42,7 @@ public class feitiçoBusca : MonoBehaviour
             bola.SetActive(false);
             transform.position = new Vector3(magoRastreador.rastPersonagem.x, magoRastreador.rastPersonagem.y, magoRastreador.rastPersonagem.z);
         }
-        if(Input.GetKey(KeyCode.Q))
+        if(Input.GetKeyDown(KeyCode.Q))
         {
             choque = 0;
         }
