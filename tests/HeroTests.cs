@@ -17,6 +17,15 @@ public class HeroTests : Scene
         return mage;
     }
 
+    // The walking speed after one 0.01 s frame with the mouse held: the same at any frame rate.
+    static Vector3 VelocityInAShortFrame(GameObject hero)
+    {
+        Input.Press(KeyCode.Mouse0);
+        Engine.Frame(0.01f);
+        Input.Release(KeyCode.Mouse0);
+        return hero.GetComponent<Rigidbody>().velocity;
+    }
+
     // P1: the mage walks toward the mouse while it is held, and each enemy weapon takes a life.
     [Fact]
     public void Mage_walks_facing_the_mouse_and_each_enemy_weapon_takes_a_life()
@@ -30,11 +39,7 @@ public class HeroTests : Scene
         Assert.InRange(mage.transform.position.x, 1550, 2002);
         Assert.Equal(0, mage.transform.position.z, 2);
         Assert.Equal((100f, 100f, 8, 6), (VidaEner.vida, VidaEner.energia, VidaEner.balas12, VidaEner.balasRevolver));
-        // The walking speed is the same at any frame rate.
-        Input.Press(KeyCode.Mouse0);
-        Engine.Frame(0.01f);
-        Input.Release(KeyCode.Mouse0);
-        Assert.Equal(200, mage.GetComponent<Rigidbody>().velocity.x, 2);
+        Assert.Equal(200, VelocityInAShortFrame(mage).x, 2);
 
         string[] weapons = { "danoOgro", "flecha (1)(Clone)", "danoIMachado", "danoLança", "danoEspada", "danoEspada (1)",
             "danoEspada (2)", "danoBastao", "danoTroll", "danoTroll (1)" };
@@ -206,10 +211,7 @@ public class HeroTests : Scene
     {
         var hero = Hunter<novoMovi>(out var h, out var life);
         h.velociade = 100;
-        Input.Press(KeyCode.Mouse0);
-        Engine.Frame(0.01f);
-        Input.Release(KeyCode.Mouse0);
-        Assert.Equal(2, hero.GetComponent<Rigidbody>().velocity.z, 2);
+        Assert.Equal(2, VelocityInAShortFrame(hero).z, 2);
         Play(0.04f);
         Assert.True(h.espada.activeSelf);
         Assert.Equal("sword:1", h.municao.text);
@@ -251,10 +253,7 @@ public class HeroTests : Scene
     {
         var hero = Hunter<personagemMov>(out var h, out _);
         h.velociade = 100;
-        Input.Press(KeyCode.Mouse0);
-        Engine.Frame(0.01f);
-        Input.Release(KeyCode.Mouse0);
-        Assert.Equal(2, hero.GetComponent<Rigidbody>().velocity.z, 2);
+        Assert.Equal(2, VelocityInAShortFrame(hero).z, 2);
         Tap(KeyCode.A);
         Tap(KeyCode.A);
         Assert.True(h.besta.activeSelf);
