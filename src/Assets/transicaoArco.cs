@@ -13,9 +13,7 @@ public class transicaoArco : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 localPos = transform.localPosition;
-
-        if (localPos.x < 0) {
+        if (transform.localPosition.x < 0) {
             arcoC.transform.localScale = new Vector3(0.01233532f, 0.01233532f, 0.01233532f);
             arcoD.transform.localScale = new Vector3(0f, 0f, 0f);
             Debug.Log(transform.localPosition.x);

@@ -17,7 +17,7 @@ public class campoFoca : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		posicaoAtual = new Vector3( transform.position.x , transform.position.y , transform.position.z );
+		posicaoAtual = transform.position;
 
 		distanciaPeI = Vector3.Distance (transform.position, rastreadorDePersonagem.rastPersonagem);
 
@@ -26,7 +26,7 @@ public class campoFoca : MonoBehaviour {
 		}
 
 		if (distanciaPeI < 19f) {
-			transform.position = new Vector3( posicaoAnterior.x , posicaoAnterior.y , posicaoAnterior.z );
+			transform.position = posicaoAnterior;
 		}
 	}
 }

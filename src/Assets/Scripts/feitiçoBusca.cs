@@ -40,7 +40,7 @@ public class feitiçoBusca : MonoBehaviour
         {
             transform.localScale = new Vector3(0, 0, 0);
             bola.SetActive(false);
-            transform.position = new Vector3(magoRastreador.rastPersonagem.x, magoRastreador.rastPersonagem.y, magoRastreador.rastPersonagem.z);
+            transform.position = magoRastreador.rastPersonagem;
         }
         if(Input.GetKeyDown(KeyCode.Q))
         {

@@ -16,6 +16,6 @@ public class ima : MonoBehaviour {
 
 		transform.position = new Vector3 (lugarGruda.transform.position.x + 2f, lugarGruda.transform.position.y , lugarGruda.transform.position.z + 2f);
 
-		transform.localEulerAngles = new Vector3(lugarGruda.transform.rotation.eulerAngles.x, lugarGruda.transform.rotation.eulerAngles.y, lugarGruda.transform.rotation.eulerAngles.z);
+		transform.localEulerAngles = lugarGruda.transform.rotation.eulerAngles;
 	}
 }

@@ -12,6 +12,6 @@ public class segueMause : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.position = new Vector3(Nrastreador.PosPersonagem.x, Nrastreador.PosPersonagem.y, Nrastreador.PosPersonagem.z);
+        transform.position = Nrastreador.PosPersonagem;
     }
 }

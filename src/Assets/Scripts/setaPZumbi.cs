@@ -19,7 +19,7 @@ public class setaPZumbi : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		distanciaLes = Vector3.Distance (transform.position, rastLesma.rasL);
-		transform.position = new Vector3 (nZumbi.rasZ.x, nZumbi.rasZ.y, nZumbi.rasZ.z);
+		transform.position = nZumbi.rasZ;
 	}
 
 

@@ -45,7 +45,7 @@ public class seta : MonoBehaviour
         //maior que 3107,837 ele fica em 1 para diferenciar nao aparecer a seta
         if (personagemInimigo > 3107.837)
         {
-            transform.position = new Vector3(magoRastreador.rastPersonagem.x, magoRastreador.rastPersonagem.y, magoRastreador.rastPersonagem.z);
+            transform.position = magoRastreador.rastPersonagem;
             deBoa = 1;
         }
 
@@ -55,13 +55,13 @@ public class seta : MonoBehaviour
         {
             if (relogio < 2)
             {
-                transform.position = new Vector3(rastInimigo.rasInimigo.x, rastInimigo.rasInimigo.y, rastInimigo.rasInimigo.z);
+                transform.position = rastInimigo.rasInimigo;
                 deBoa = 2;
             }
 
             if (relogio > 2)
             {
-                transform.position = new Vector3(magoRastreador.rastPersonagem.x, magoRastreador.rastPersonagem.y, magoRastreador.rastPersonagem.z);
+                transform.position = magoRastreador.rastPersonagem;
                 deBoa = 2;
             }
         }
@@ -70,7 +70,7 @@ public class seta : MonoBehaviour
         if (distanciaPeI > 78.55306 && deBoa == 2)
         {
             //a seta retorna a posiçao do player
-            transform.position = new Vector3(magoRastreador.rastPersonagem.x, magoRastreador.rastPersonagem.y, magoRastreador.rastPersonagem.z);
+            transform.position = magoRastreador.rastPersonagem;
         }
 
         //se o relogio passar de 2.5 recebera 0

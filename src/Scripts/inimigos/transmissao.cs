@@ -38,7 +38,7 @@ public class transmissao : MonoBehaviour
 
 
         //a transmissao acompanha a posicao do mago  
-        transform.position = new Vector3(magoRastreador.rastPersonagem.x, magoRastreador.rastPersonagem.y, magoRastreador.rastPersonagem.z);
+        transform.position = magoRastreador.rastPersonagem;
         
     }
 }

@@ -20,6 +20,6 @@ public class seguirB : MonoBehaviour
 
         distanciaLes = Vector3.Distance(transform.position, rastLesma.rasL);
         Debug.Log(distanciaLes);
-        transform.position = new Vector3(rastrBesouro.rasB.x, rastrBesouro.rasB.y, rastrBesouro.rasB.z);
+        transform.position = rastrBesouro.rasB;
     }
 }

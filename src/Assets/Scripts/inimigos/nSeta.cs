@@ -21,13 +21,13 @@ public class nSeta : MonoBehaviour
         distanciaPeI = Vector3.Distance(receptor.posiInimigo, magoRastreador.rastPersonagem);
 
         //a seta vai para a posicao recebida pelo receptor
-        transform.position = new Vector3(receptor.posiInimigo.x, receptor.posiInimigo.y,receptor.posiInimigo.z);
+        transform.position = receptor.posiInimigo;
 
         //se a distancia plyer e seta for maior que esse valor
         if (distanciaPeI > 78.55306)
         {
             //a seta retorna a posiçao do player
-            transform.position = new Vector3(magoRastreador.rastPersonagem.x, magoRastreador.rastPersonagem.y, magoRastreador.rastPersonagem.z);
+            transform.position = magoRastreador.rastPersonagem;
         }
 
     }
