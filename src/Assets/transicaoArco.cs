@@ -15,12 +15,12 @@ public class transicaoArco : MonoBehaviour
     {
         if (transform.localPosition.x < 0) {
             arcoC.transform.localScale = new Vector3(0.01233532f, 0.01233532f, 0.01233532f);
-            arcoD.transform.localScale = new Vector3(0f, 0f, 0f);
+            arcoD.transform.localScale = Vector3.zero;
             Debug.Log(transform.localPosition.x);
         }
         if (transform.localPosition.x == 0)
         {
-            arcoC.transform.localScale = new Vector3(0,0,0);
+            arcoC.transform.localScale = Vector3.zero;
             arcoD.transform.localScale = new Vector3(0.1614861f, 0.153006f, 0.749083f);
             Debug.Log(transform.localPosition.x);
         }

@@ -139,7 +139,7 @@ public class condessa : MonoBehaviour {
 			localBesouro = rasZ;
 		}
 		if (vida <= 0) {
-			rasZ =  new Vector3(0,0,0); 
+			rasZ =  Vector3.zero; 
 			localBesouro = rasZ;
 		}
 

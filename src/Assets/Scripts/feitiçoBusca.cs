@@ -38,7 +38,7 @@ public class feitiçoBusca : MonoBehaviour
         }
         if (cacando == false)
         {
-            transform.localScale = new Vector3(0, 0, 0);
+            transform.localScale = Vector3.zero;
             bola.SetActive(false);
             transform.position = magoRastreador.rastPersonagem;
         }

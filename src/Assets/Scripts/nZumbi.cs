@@ -242,7 +242,7 @@ public class nZumbi : MonoBehaviour {
 			localBesouro = rasZ;
 		}
 		if (vida <= 0) {
-			rasZ =  new Vector3(0,0,0); 
+			rasZ =  Vector3.zero; 
 			localBesouro = rasZ;
 		}
 

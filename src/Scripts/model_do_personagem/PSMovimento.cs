@@ -101,7 +101,7 @@ public class PSMovimento : MonoBehaviour
             //aciona a animação do asassino morto
             nAnima = 3;
             //a slider da energia fica zerada
-            energia.value = -0;
+            energia.value = 0;
             //rg.isKinematic e setado como verdadeiro
             //(sem velocidade)
             rb.isKinematic = true; 

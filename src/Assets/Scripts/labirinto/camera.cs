@@ -27,7 +27,7 @@ public class camera : MonoBehaviour
         }
         else
         {
-            transform.localEulerAngles = new Vector3(0, 0, 0);
+            transform.localEulerAngles = Vector3.zero;
         }
 
     }
