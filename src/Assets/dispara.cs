@@ -31,7 +31,7 @@ public class dispara : MonoBehaviour
     void Update()
     {
         Srelogio += 1 * Time.deltaTime;
-        if (UnityEngine.Input.GetKey("f") && Srelogio > 0.7f && comMunicao == true&& !UnityEngine.Input.GetKey(KeyCode.Mouse0))
+        if (Input.GetKey("f") && Srelogio > 0.7f && comMunicao == true&& !Input.GetKey(KeyCode.Mouse0))
         {
             Object.Instantiate(som, transform.position, transform.rotation);
             Srelogio = 0;
@@ -77,7 +77,7 @@ public class dispara : MonoBehaviour
 
         relogio += 1 * Time.deltaTime;
         
-        if (UnityEngine.Input.GetKey("f") && relogio > 0.7f && comMunicao)
+        if (Input.GetKey("f") && relogio > 0.7f && comMunicao)
         {
             Object.Instantiate(lixo, transform.position, transform.rotation);
             relogio = 0;

@@ -33,7 +33,7 @@ public class disparaMagia : MonoBehaviour
 
 
         //Magia do fogo.
-        if (UnityEngine.Input.GetKey("f") && relogio > 0.7f && energia.value > 12)
+        if (Input.GetKey("f") && relogio > 0.7f && energia.value > 12)
         {
             Object.Instantiate(bolaFogo, transform.position, transform.rotation);
             relogio = 0;
@@ -42,7 +42,7 @@ public class disparaMagia : MonoBehaviour
         }
 
         //Magia do raio
-        if (UnityEngine.Input.GetKey("s") && relogio > 0.7f && energia.value > 30)
+        if (Input.GetKey("s") && relogio > 0.7f && energia.value > 30)
         {
             VidaEner.energia -= 30;
             raio.SetActive(true);
@@ -51,13 +51,13 @@ public class disparaMagia : MonoBehaviour
 
             Object.Instantiate(projetilRaio, transform.position, transform.rotation);
         }
-        if (UnityEngine.Input.GetKeyUp("s")|| energia.value < 30)
+        if (Input.GetKeyUp("s")|| energia.value < 30)
         {
             raio.SetActive(false);
         }
 
         //Magia de escudo
-        if (UnityEngine.Input.GetKey("d") && relogio > 0.7f && energia.value > 12)
+        if (Input.GetKey("d") && relogio > 0.7f && energia.value > 12)
         {
             campoForca.SetActive(true);
             relogio = 0;
@@ -68,13 +68,13 @@ public class disparaMagia : MonoBehaviour
             }
 
         }
-        if (UnityEngine.Input.GetKeyUp("d") || energia.value < 12)
+        if (Input.GetKeyUp("d") || energia.value < 12)
         {
             campoForca.SetActive(false);
         }
 
         //Magia da repulsão.
-        if (UnityEngine.Input.GetKey("a") && relogio > 0.7f && energia.value > 12)
+        if (Input.GetKey("a") && relogio > 0.7f && energia.value > 12)
         {
             Object.Instantiate(magiaRepulsao, transform.position, transform.rotation);
             relogio = 0;
@@ -82,7 +82,7 @@ public class disparaMagia : MonoBehaviour
         }
 
         //Magia do sono
-        if (UnityEngine.Input.GetKey("q") && relogio > 0.7f && energia.value > 12)
+        if (Input.GetKey("q") && relogio > 0.7f && energia.value > 12)
         {
             Object.Instantiate(magiaSono, transform.position, transform.rotation);
             relogio = 0;
