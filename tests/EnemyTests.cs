@@ -28,7 +28,7 @@ public class EnemyTests : Scene
         return e;
     }
 
-    // E1: the mage level's enemies hunt the hero, attack near, are hurt by its spells and count their death once.
+    // The mage level's enemies hunt the hero, attack near, are hurt by its spells and count their death once.
     [Theory]
     [InlineData(typeof(goblin), 9, 2)]
     [InlineData(typeof(Irampus), 9, 2)]
@@ -109,7 +109,7 @@ public class EnemyTests : Scene
         return e;
     }
 
-    // E2: the monster hunt's enemies hunt once the hero passes their line, and die to their weapon once.
+    // The monster hunt's enemies hunt once the hero passes their line, and die to their weapon once.
     [Theory]
     [InlineData(typeof(ghoul), "espada")]
     [InlineData(typeof(lobisomen), "chumbada(Clone)")]
@@ -175,7 +175,7 @@ public class EnemyTests : Scene
         Assert.Equal(10, agent.speed);
     }
 
-    // E3: the lightning beam zig-zags every 10 up to what lies in front, flipping every 0.3 s.
+    // The lightning beam zig-zags every 10 up to what lies in front, flipping every 0.3 s.
     [Fact]
     public void Lightning_zig_zags_up_to_what_lies_in_front()
     {
@@ -196,7 +196,7 @@ public class EnemyTests : Scene
         Assert.Equal(70, beam.GetPosition(7).z);
     }
 
-    // E4: the insect and slime level's enemies hunt, are hurt by the assassin's shots, and go kinematic dead.
+    // The insect and slime level's enemies hunt, are hurt by the assassin's shots, and go kinematic dead.
     [Theory]
     [InlineData(typeof(besouro), "tiro12(Clone)", 9, false)]
     [InlineData(typeof(caranguejo), "balaRevolver(Clone)", 9, false)]
@@ -300,7 +300,7 @@ public class EnemyTests : Scene
         return zb;
     }
 
-    // E5: a zombie grabs the hero or a friend and rides its holder for 1 s.
+    // A zombie grabs the hero or a friend and rides its holder for 1 s.
     [Theory, InlineData("PSFeitiço", 0), InlineData("amigo", 1), InlineData("amigo2", 2)]
     public void Zombie_grabs_and_rides_its_holder_for_1_s(string holder, int i)
     {
@@ -371,7 +371,7 @@ public class EnemyTests : Scene
         Assert.Null(z.transform.parent);
     }
 
-    // E6: the friend follows the hero when far from the slime, fights while the last zombie lives, and leaves a bag dead.
+    // The friend follows the hero when far from the slime, fights while the last zombie lives, and leaves a bag dead.
     [Fact]
     public void Friend_follows_fights_is_hurt_and_leaves_a_bag()
     {

@@ -26,7 +26,7 @@ public class HeroTests : Scene
         return hero.GetComponent<Rigidbody>().velocity;
     }
 
-    // P1: the mage walks toward the mouse while it is held, and each enemy weapon takes a life.
+    // The mage walks toward the mouse while it is held, and each enemy weapon takes a life.
     [Fact]
     public void Mage_walks_facing_the_mouse_and_each_enemy_weapon_takes_a_life()
     {
@@ -114,7 +114,7 @@ public class HeroTests : Scene
         return hero;
     }
 
-    // P2: the assassin walks while alive and not paused, is hurt by its enemies, and dies below 1.
+    // The assassin walks while alive and not paused, is hurt by its enemies, and dies below 1.
     [Theory, InlineData(true), InlineData(false)]
     public void Assassin_walks_unless_paused_is_hurt_and_dies(bool ps)
     {
@@ -205,7 +205,7 @@ public class HeroTests : Scene
         return hero;
     }
 
-    // P3: keys change the hunter's weapon; claws, mouths and spells hurt it unless the force field is up.
+    // Keys change the hunter's weapon; claws, mouths and spells hurt it unless the force field is up.
     [Fact]
     public void Hunter_changes_weapons_and_the_force_field_keeps_life()
     {
@@ -282,7 +282,7 @@ public class HeroTests : Scene
         Assert.Equal((2002f, 9f, -831f), (p.x, p.y, p.z));
     }
 
-    // P4: novaMovi stands on ground found by its ray, jumps with F there, falls in the air, walks with the mouse.
+    // novaMovi stands on ground found by its ray, jumps with F there, falls in the air, walks with the mouse.
     [Fact]
     public void Ground_walker_jumps_on_ground_falls_in_the_air_and_walks_with_the_mouse()
     {
@@ -353,7 +353,7 @@ public class HeroTests : Scene
         Assert.Equal((1.41, 1.41), (System.Math.Round(m.transform.position.x, 2), System.Math.Round(m.transform.position.z, 2)));
     }
 
-    // P5: the assassin's weapon switch.
+    // The assassin's weapon switch.
     [Fact]
     public void Assassin_switches_weapons_and_shows_the_revolver_after_0_9_s()
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 public class LevelTests : Scene
 {
-    // L1: the victory count falls as the enemies die; at 0 the text shows and "inicial" loads after 1.8 s.
+    // The victory count falls as the enemies die; at 0 the text shows and "inicial" loads after 1.8 s.
     [Fact]
     public void Victory_shows_at_zero_enemies_and_loads_the_start_after_1_8_s()
     {
@@ -31,7 +31,7 @@ public class LevelTests : Scene
         Assert.Equal("inicial", Application.loadedLevelName);
     }
 
-    // L2: P or Escape toggles the pause screen and the time; a held key toggles once.
+    // P or Escape toggles the pause screen and the time; a held key toggles once.
     [Theory, InlineData(true), InlineData(false)]
     public void P_or_Escape_toggles_the_pause(bool nPauseScript)
     {
@@ -55,7 +55,7 @@ public class LevelTests : Scene
 
 public class LevelPartsTests : Scene
 {
-    // L3: M shows the map and pauses, N hides it and resumes; the map opens once until it is closed.
+    // M shows the map and pauses, N hides it and resumes; the map opens once until it is closed.
     [Theory, InlineData(true), InlineData(false)]
     public void M_shows_the_map_and_N_hides_it(bool mapaScript)
     {
@@ -90,7 +90,7 @@ public class LevelPartsTests : Scene
         Assert.Equal(0, Time.timeScale);
     }
 
-    // L4: the menu's buttons.
+    // The menu's buttons.
     [Fact]
     public void Menu_buttons_show_panels_load_levels_restart_and_quit()
     {
@@ -123,7 +123,7 @@ public class LevelPartsTests : Scene
         Assert.False(intro.oTExto.activeSelf);
     }
 
-    // L5: a door cycles closed/open when W is released near the slime, and only then.
+    // A door cycles closed/open when W is released near the slime, and only then.
     [Fact]
     public void Door_opens_and_closes_with_W_only_near_the_slime()
     {
@@ -187,7 +187,7 @@ public class LevelPartsTests : Scene
         Assert.False(light.bola.activeSelf);
     }
 
-    // L6: trackers publish their object's place; followers go there.
+    // Trackers publish their object's place; followers go there.
     [Fact]
     public void Trackers_publish_places_and_followers_follow()
     {
@@ -233,7 +233,7 @@ public class LevelPartsTests : Scene
         Assert.Equal(19.5f, field.transform.position.z);
     }
 
-    // L7: the enemy pointers.
+    // The enemy pointers.
     [Fact]
     public void Pointer_shows_the_enemy_2_s_of_each_2_5_s_and_returns_to_the_hero_when_far()
     {
@@ -288,7 +288,7 @@ public class LevelPartsTests : Scene
         Assert.Equal(5, pointer.transform.position.z);
     }
 
-    // L8: releases and pickups.
+    // Releases and pickups.
     [Fact]
     public void Releasers_and_the_bag_act_only_for_the_hero()
     {
@@ -319,7 +319,7 @@ public class LevelPartsTests : Scene
         Assert.Equal((7, 10, 80f), (VidaEner.balasRevolver, VidaEner.balas12, VidaEner.vida));
     }
 
-    // L9: touching the grabber makes the grabbed its child at its place, with a sound; G stops it, desagarrante lets go.
+    // Touching the grabber makes the grabbed its child at its place, with a sound; G stops it, desagarrante lets go.
     [Fact]
     public void Grabbed_rides_its_grabber_until_let_go()
     {
@@ -348,7 +348,7 @@ public class LevelPartsTests : Scene
         Assert.Null(g.transform.parent);
     }
 
-    // L10: view helpers.
+    // View helpers.
     [Fact]
     public void View_helpers_tilt_hide_resize_grow_and_animate()
     {

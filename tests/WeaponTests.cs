@@ -22,7 +22,7 @@ public class WeaponTests : Scene
         return w;
     }
 
-    // W1: each spell of the mage costs its energy; the lightning and the shield stay on while their key is held.
+    // Each spell of the mage costs its energy; the lightning and the shield stay on while their key is held.
     [Theory]
     [InlineData(KeyCode.F, "bolaFogo", 10)]
     [InlineData(KeyCode.A, "repulsao ", 10)]
@@ -71,7 +71,7 @@ public class WeaponTests : Scene
         Assert.InRange(VidaEner.energia, 72, 75);
     }
 
-    // W2: the hunter's ammunition per weapon, shown on its HUD; F fires the shot and its sound.
+    // The hunter's ammunition per weapon, shown on its HUD; F fires the shot and its sound.
     [Theory]
     [InlineData(1, "revolver:", 12, 11)]
     [InlineData(2, "stakes:", 14, 13)]
@@ -119,7 +119,7 @@ public class WeaponTests : Scene
         return g;
     }
 
-    // W3: the assassin's guns spend the ammunition or energy they need, and Q casts the search spell.
+    // The assassin's guns spend the ammunition or energy they need, and Q casts the search spell.
     [Theory]
     [InlineData(typeof(atiraRevolver), "revolver: 5", 5, 8, 100)]
     [InlineData(typeof(disparaEspingarda), "shotgun: 7", 6, 7, 100)]
@@ -163,7 +163,7 @@ public class WeaponTests : Scene
         Assert.Equal(6, VidaEner.balasRevolver);
     }
 
-    // W4: the search spell hunts while Q is held with energy, and hides at the hero otherwise or when shocked.
+    // The search spell hunts while Q is held with energy, and hides at the hero otherwise or when shocked.
     [Fact]
     public void Search_spell_hunts_while_Q_is_held_and_is_shocked_by_a_claw()
     {
@@ -202,7 +202,7 @@ public class WeaponTests : Scene
         Assert.False(f.bola.activeSelf);
     }
 
-    // W5: projectiles move at their speed along their axis and are gone after their time.
+    // Projectiles move at their speed along their axis and are gone after their time.
     [Theory]
     [InlineData(typeof(raioProjetil), 0, 0, 10, 80.5)]
     [InlineData(typeof(magiaSono), 0, 0, 10, 80.5)]
@@ -273,7 +273,7 @@ public class WeaponTests : Scene
         Assert.Equal(1, Made("gas(Clone)"));
     }
 
-    // W6: effects that expire after their time.
+    // Effects that expire after their time.
     [Theory]
     [InlineData(typeof(efeitoFogo), 1.6)]
     [InlineData(typeof(destroiFaisca), 1.5)]
@@ -291,7 +291,7 @@ public class WeaponTests : Scene
         Assert.True(e == null);
     }
 
-    // W7: shooters that release their shot every 0.7 s.
+    // Shooters that release their shot every 0.7 s.
     [Theory]
     [InlineData(typeof(atriraFlecha), "IFlecha")]
     [InlineData(typeof(bossDsiparo), "magiaRepulsao")]
